@@ -1,0 +1,13 @@
+using Xamarin.Forms;
+
+namespace Myapp
+{
+    public class ButtonRate : Button
+    {
+        public ButtonRate()
+        {
+        }
+
+
+    }
+}

@@ -1,0 +1,13 @@
+namespace Myapp
+{
+    /// <summary>
+    /// Analytics hooks; platform projects supply the implementation.
+    /// </summary>
+    public interface IGAService
+    {
+        void Track_App_Page(string PageNameToTrack);
+        void Track_App_Event(string GAEventCategory, string EventToTrack);
+        void Track_App_Exception(string ExceptionMessageToTrack, bool isFatalException);
+    }
+
+}

@@ -1,0 +1,13 @@
+using Xamarin.Forms;
+
+namespace Myapp
+{
+    public class Myinapp : ContentPage
+    {
+        public Myinapp()
+        {
+        }
+
+
+    }
+}

@@ -1,0 +1,13 @@
+using Xamarin.Forms;
+
+namespace Myapp
+{
+    public class Mylistview : ListView
+    {
+        public Mylistview()
+        {
+        }
+
+
+    }
+}

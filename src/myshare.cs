@@ -1,0 +1,13 @@
+using Xamarin.Forms;
+
+namespace Myapp
+{
+    public class Myshare : ContentPage
+    {
+        public Myshare()
+        {
+        }
+
+
+    }
+}
