@@ -1,6 +1,5 @@
 using System;
 using Xamarin.Forms;
-using SQLite.Net.Interop;
 using SQLite.Net.Attributes;
 using SQLite.Net;
 using System.Globalization;

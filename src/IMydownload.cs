@@ -12,5 +12,7 @@ namespace Myapp
         void DownloadNow(string urlfile, Message message);
     }
 
-   
+    public class Message
+    {
+    }
 }

@@ -19,7 +19,7 @@ namespace Myapp
 			this.Title = "Jadwal";
 			
 			
-			var dataTemplate = new DataTemplate (typeof (StoreCell));
+			var dataTemplate = new DataTemplate (typeof (StoreCell3));
 			List1.ItemTemplate = dataTemplate;
 			List1.HasUnevenRows = true;
 			

@@ -8,7 +8,6 @@ using Xamarin.Forms;
 using SQLite.Net;
 using SQLite.Net.Attributes;
 using Newtonsoft.Json;
-using SQLite.Net.Interop;
 
 namespace Myapp
 {
