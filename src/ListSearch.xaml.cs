@@ -50,8 +50,6 @@ namespace Myapp
 				FontAttributes = FontAttributes.Bold,
 				Text = "Show"
 			};
-			// Column widths are absolute 3 and 1 units, not star ratios, so the header labels get
-			// almost no width.
 			var play = new Grid
 			{
 				Padding = new Thickness(5, 5, 5, 5),
@@ -64,8 +62,8 @@ namespace Myapp
 									},
 				ColumnDefinitions =
 							{
-								new ColumnDefinition { Width = new GridLength(3, GridUnitType.Absolute) },
-								new ColumnDefinition { Width = new GridLength(1, GridUnitType.Absolute) }
+								new ColumnDefinition { Width = new GridLength(3, GridUnitType.Star) },
+								new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) }
 							}
 			};
 

@@ -122,11 +122,9 @@ namespace Myapp
             // The indicator is started here and nothing on this page stops it.
             Indi1.IsRunning = true;
             Indi1.IsVisible = true;
-            // The interstitial branch runs only when BuyApp contains "Buy"; any other value is
-            // overwritten with "No", and the counter is left unchanged.
-            if (!Helpers.Settings.BuyApp.Contains("Buy"))
+            // A bought copy (BuyApp containing "Buy") skips the interstitial and leaves the counter unchanged.
+            if (Helpers.Settings.BuyApp.Contains("Buy"))
             {
-                Helpers.Settings.BuyApp = "No";
             }
             else
             {

@@ -151,10 +151,9 @@ namespace Myapp
 			Indi1.IsRunning=true;
 			Indi1.IsVisible = true;
 
-			// Only a value containing "Buy" (case-sensitive) reaches the ad counter; any other
-			// value is overwritten with "No" and no interstitial is shown from here.
-			if (!Myapp.Helpers.Settings.BuyApp.Contains ("Buy")) {
-				Myapp.Helpers.Settings.BuyApp = "No";
+			// A bought copy (BuyApp containing "Buy", case-sensitive) skips the interstitial and
+			// leaves the counter unchanged.
+			if (Myapp.Helpers.Settings.BuyApp.Contains ("Buy")) {
 			} else {
 				// The check runs before the increment, so a counter of 0 shows an ad on the first
 				// build of this page, then on counter values 8, 16 and so on: one ad in every
@@ -194,7 +193,7 @@ namespace Myapp
 			// disappear and OnDisappearing would otherwise show the exit ad. OnAppearing sets it
 			// back when the user returns.
 			Myapp.Helpers.Settings.ShowMe = false;
-			ListStore3 ListMov = new ListStore3();
+			ListStore2 ListMov = new ListStore2();
 			// The category key is passed as the binding context. It has to match what the listing
 			// page expects, and it is not always the button text: Button1 shows "All Channel" but
 			// sends "All".

@@ -1,3 +1,5 @@
+using Xamarin.Forms;
+
 namespace Myapp.Tests;
 
 /// <summary>
@@ -82,6 +84,17 @@ public class JobTests
         Assert.DoesNotContain("Taksaka", filtered);
         Assert.Contains("Alert: Set Alarm?: Tambahkan alarm jadwal Progo? [Yes][No]", phone.Do("pick 1"));
         Assert.Contains("(alarm) Progo at 410", phone.Do("answer Yes"));
+    }
+
+    [Fact]
+    public void Pencarian_header_columns_share_the_width_three_to_one()
+    {
+        var phone = new TestPhone();
+        var search = (ListSearch)((NavigationPage)((TabbedPage)phone.Platform.App.MainPage).Children[3]).CurrentPage;
+
+        var header = (Grid)search.FindByName<StackLayout>("Layout1").Children[0];
+
+        Assert.Equal([new GridLength(3, GridUnitType.Star), new GridLength(1, GridUnitType.Star)], header.ColumnDefinitions.Select(c => c.Width));
     }
 
     [Fact]
