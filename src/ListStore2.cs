@@ -1,5 +1,4 @@
 using Xamarin.Forms;
-using System;
 using System.Linq;
 using Myapp.Helpers;
 

@@ -2,7 +2,6 @@
 // platform's services, starts the app on one main thread, sends appearing and disappearing as pages are shown and
 // left, answers alerts, and shows the visible page as text. Commands, one a line: tab NAME, tap TEXT, type TEXT,
 // type N TEXT (Nth entry), search, pick N, back, answer TEXT, quit.
-using System.Collections;
 using System.Collections.Concurrent;
 using System.Security.Cryptography;
 using System.Text;
@@ -45,9 +44,12 @@ public class PhonePlatform(TextWriter output) : IPlatformServices
     {
         var words = line.Trim().Split(' ', 2);
         var rest = words.Length > 1 ? words[1].Trim() : "";
+        if (words[0] == "quit")
+        {
+            return false;
+        }
         Action? action = words[0] switch
         {
-            "quit" => null,
             "tab" => Tabs.Children.FirstOrDefault(t => t.Title.Equals(rest, StringComparison.OrdinalIgnoreCase)) is { } tab
                 ? () => Tabs.CurrentPage = tab : Fail("No tab " + rest),
             "tap" => Views().OfType<Button>().FirstOrDefault(b => rest.Equals(b.Text, StringComparison.OrdinalIgnoreCase)) is { } button
@@ -60,10 +62,6 @@ public class PhonePlatform(TextWriter output) : IPlatformServices
             "answer" => dialogs.Count > 0 ? () => Answer(rest) : Fail("No alert is open"),
             _ => Fail("Commands: tab NAME, tap TEXT, type TEXT, type N TEXT, search, pick N, back, answer TEXT, quit"),
         };
-        if (words[0] == "quit")
-        {
-            return false;
-        }
         Run(action ?? (() => { }));
         Print();
         return true;
