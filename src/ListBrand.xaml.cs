@@ -71,8 +71,10 @@ namespace Myapp
 
 		void List1_ItemSelected(object sender, SelectedItemChangedEventArgs e)
 		{
+			if (e.SelectedItem == null) return;
 			Helpers.Settings.ShowMe = false;
 			var brand = (Brand)e.SelectedItem;
+			List1.SelectedItem = null;
 			ListBrand2 itemDetailPage = new ListBrand2() { BindingContext = brand };
 			Navigation.PushAsync(itemDetailPage);
 		}

@@ -111,10 +111,12 @@ namespace Myapp
 
 		async void List1_ItemSelected(object sender, SelectedItemChangedEventArgs e)
 		{
+			if (e.SelectedItem == null) return;
 			// Clearing ShowMe before the alert suppresses the leaving ad even if the user answers
 			// No.
 			Helpers.Settings.ShowMe = false;
 			var tanya = (Store)e.SelectedItem;
+			List1.SelectedItem = null;
 
 			var takealarm = await DisplayAlert("Set Alarm?", "Tambahkan alarm jadwal " + tanya.gadget + "?", "Yes", "No");
 			if (takealarm)
@@ -149,9 +151,8 @@ namespace Myapp
 			var weatherWebSvc = new StoreWebservice();
 			Indi2.IsRunning = true;
 			Indi2.IsVisible = true;
-			// The search text is appended to the query string without URL encoding, so spaces or
-			// '&' change the request.
-			var resulte = await weatherWebSvc.GetStoreJsonAsync("store3.php?search=" + search);
+			// The search text is URL encoded, so spaces or '&' stay part of it.
+			var resulte = await weatherWebSvc.GetStoreJsonAsync("store3.php?search=" + System.Net.WebUtility.UrlEncode(search));
 
 			// Any failure in the result handling, including a null result, is swallowed, but the
 			// indicator is still hidden after the try.

@@ -85,10 +85,11 @@ namespace Myapp
       
         void List1_ItemSelected(object sender, SelectedItemChangedEventArgs e)
         {
-
+            if (e.SelectedItem == null) return;
             Helpers.Settings.ShowMe = false;
             
             var myItem = (Store)e.SelectedItem;
+            List1.SelectedItem = null;
 
             // The chosen Store is handed to the detail page as its binding context.
             var myPage = new ListStore3();

@@ -246,9 +246,11 @@ namespace Myapp
         }
         void List1_ItemSelected(object sender, SelectedItemChangedEventArgs e)
 		{
+            if (e.SelectedItem == null) return;
             Helpers.Settings.ShowMe = false;
             // Load the detail here...
             Brand selectedItem = (Brand)e.SelectedItem;
+            List1.SelectedItem = null;
             var page = new ListStore();
             page.BindingContext = selectedItem;
             Navigation.PushAsync(page);

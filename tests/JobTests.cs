@@ -12,6 +12,10 @@ public class JobTests
     {
         var phone = new TestPhone();
         Assert.Contains("5. Taksaka | Eksekutif | Jakarta - Yogyakarta", phone.Screen);
+        // A row is picked again after going back from it.
+        phone.Do("pick 1", "back");
+        Assert.Contains("2. Argo Bromo Anggrek (2)", phone.Do("pick 1"));
+        phone.Do("back");
 
         var narrowed = phone.Do("type PARA");
         Assert.Contains("1. Argo Parahyangan | Eksekutif | Jakarta - Bandung", narrowed);
@@ -25,6 +29,7 @@ public class JobTests
         Assert.Contains("Eksekutif - Rp150.000", stops);
         Assert.Contains("1. Bandung | - | 16:00", stops);
         Assert.Contains("2. Gambir | 18:55 | -", stops);
+        Assert.Contains("Eksekutif - Rp150.000", phone.Do("back", "pick 2"));
     }
 
     [Fact]
@@ -51,6 +56,7 @@ public class JobTests
         var stops = phone.Do("pick 1");
         Assert.Contains("Ekonomi - Rp110.000", stops);
         Assert.Contains("3. Purwokerto | 04:00 | 04:10", stops);
+        Assert.Contains("Ekonomi - Rp110.000", phone.Do("back", "pick 1"));
     }
 
     [Fact]
@@ -84,6 +90,7 @@ public class JobTests
         Assert.DoesNotContain("Taksaka", filtered);
         Assert.Contains("Alert: Set Alarm?: Tambahkan alarm jadwal Progo? [Yes][No]", phone.Do("pick 1"));
         Assert.Contains("(alarm) Progo at 410", phone.Do("answer Yes"));
+        Assert.Contains("Alert: Set Alarm?", phone.Do("pick 1"));
     }
 
     [Fact]
