@@ -1,7 +1,7 @@
 namespace Myapp.Tests;
 
 /// <summary>
-/// The web services' own paths that no page's job shows: the trains of a local station, and a server that cannot be reached.
+/// The web services' own paths that no page shows: the trains of a local station, and a server that cannot be reached.
 /// </summary>
 public class WebserviceTests
 {

@@ -3,9 +3,9 @@ using Xamarin.Forms;
 namespace Myapp.Tests;
 
 /// <summary>
-/// One test a job, typed on the phone as a user would, from the tab that App starts it on.
+/// The use of each tab, typed on the phone as a user would, from the tab that App starts it on.
 /// </summary>
-public class JobTests
+public class TabTests
 {
     [Fact]
     public void Kereta_lists_trains_narrows_them_and_shows_a_service_and_its_stops()
