@@ -59,18 +59,18 @@ namespace Myapp
 			if (Device.OS == TargetPlatform.iOS) {
 				
 			try{
-					var tanya = (Brand)BindingContext;
+					var brand = (Brand)BindingContext;
 					// Length thresholds are scaled by App.PMulti like the heights; with PMulti
 					// 1.5, a 50-char brand exceeds 45 and gets height 90.
-					if (tanya.brand.Length > PMultiChange (90))
+					if (brand.brand.Length > PMultiChange (90))
 					{
 						Height = PMultiChange (100);
 					}
-					else if (tanya.brand.Length > PMultiChange (60))
+					else if (brand.brand.Length > PMultiChange (60))
 					{
 						Height = PMultiChange (80);
 					}
-					else if (tanya.brand.Length > PMultiChange (30))
+					else if (brand.brand.Length > PMultiChange (30))
 					{
 						Height = PMultiChange (60);
 					}
@@ -81,15 +81,15 @@ namespace Myapp
 
 					// Extra height for custom4 is added to the brand-based height; a null brand or
 					// custom4 throws and leaves Height as already set.
-					if (tanya.custom4.Length > PMultiChange (100))
+					if (brand.custom4.Length > PMultiChange (100))
 					{
 						Height += PMultiChange (90);
 					}
-					else if (tanya.custom4.Length > PMultiChange (70))
+					else if (brand.custom4.Length > PMultiChange (70))
 					{
 						Height += PMultiChange (70);
 					}
-					else if (tanya.custom4.Length > PMultiChange (40))
+					else if (brand.custom4.Length > PMultiChange (40))
 					{
 						Height += PMultiChange (50);
 					}

@@ -10,7 +10,7 @@ namespace Myapp
         public GadgetCell2()
         {
 
-            var Store = new Label
+            var gadgetLabel = new Label
             {
                 VerticalTextAlignment = TextAlignment.Center,
                 HorizontalTextAlignment = TextAlignment.Start,
@@ -18,20 +18,20 @@ namespace Myapp
                 FontSize = Device.OnPlatform(App.FMicro,App.FMicro,App.FSmall),
                 FontAttributes = FontAttributes.Bold
             };
-            Store.SetBinding(Label.TextProperty, "gadget");
+            gadgetLabel.SetBinding(Label.TextProperty, "gadget");
           
     
-            var stripThis = new StackLayout
+            var cellLayout = new StackLayout
             {
                 Padding = new Thickness(5, 5, 5, 5),
 
                 Children =
                 {
-                    Store
+                    gadgetLabel
                 }
             };
 
-            View = stripThis;
+            View = cellLayout;
         }
 
         protected override void OnBindingContextChanged()

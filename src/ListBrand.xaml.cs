@@ -9,7 +9,7 @@ namespace Myapp
 {
 	public partial class ListBrand : ContentPage
 	{
-		IEnumerable<Brand> dummy;
+		IEnumerable<Brand> items;
 
 		public ListBrand()
 		{
@@ -44,15 +44,15 @@ namespace Myapp
 			}
 			// Loaded once per page instance, so data stays as it was at construction even when the
 			// page reappears.
-			dummy = App.BrandDatabase.GetGroupbyBrand ();
+			items = App.BrandDatabase.GetGroupbyBrand ();
 		}
 
 		protected override void OnAppearing()
 		{
 			base.OnAppearing();
 			Helpers.Settings.ShowMe = true;
-			List1.ItemsSource = dummy;
-			if (dummy.Count() < 1)
+			List1.ItemsSource = items;
+			if (items.Count() < 1)
 			{
 				DisplayAlert("Data Kosong", "Data tidak ditemukan silahkan mencoba yg lain", "OK");
 			}
@@ -90,7 +90,7 @@ namespace Myapp
 			// the previous list stays shown.
 			try
 			{
-				List1.ItemsSource = dummy.Where(t => t.brand.ToLower().Contains(Search1.Text.ToLower())).ToList();
+				List1.ItemsSource = items.Where(t => t.brand.ToLower().Contains(Search1.Text.ToLower())).ToList();
 			}
 			catch (Exception)
 			{

@@ -9,7 +9,7 @@ namespace Myapp
 {
     public partial class ListGadget2 : ContentPage
     {
-        IEnumerable<Gadget> dummy;
+        IEnumerable<Gadget> items;
         private Store myItem;
 
         public ListGadget2()
@@ -45,7 +45,7 @@ namespace Myapp
             }
 
           
-            dummy = App.GadgetDatabase.GetItemsAll();
+            items = App.GadgetDatabase.GetItemsAll();
 
 
         }
@@ -63,7 +63,7 @@ namespace Myapp
 
                 Helpers.Settings.ShowMe = true;
             // Resets the list each time the page shows, which drops any earlier filter.
-            List1.ItemsSource = dummy;
+            List1.ItemsSource = items;
       
         }
 
@@ -106,7 +106,7 @@ namespace Myapp
                 // Filters by gadget name ignoring case; null names or text throw and are
                 // swallowed.
                 List1.ItemsSource =
-                    dummy.Where(t => t.gadget.ToLower().Contains(Search1.Text.ToLower())).ToList();
+                    items.Where(t => t.gadget.ToLower().Contains(Search1.Text.ToLower())).ToList();
 
             }
             catch (Exception){ }

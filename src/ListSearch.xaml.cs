@@ -9,7 +9,7 @@ namespace Myapp
 {
 	public partial class ListSearch : ContentPage
 	{
-		IEnumerable<Store> dummy;
+		IEnumerable<Store> items;
 
 		public ListSearch()
 		{
@@ -32,7 +32,7 @@ namespace Myapp
 			Label1.TextColor = Color.FromHex("FFEB3B");
 			Label1.FontSize = Device.OnPlatform<int>(App.FNano, App.FNano, App.FMicro);
 
-			Label label3 = new Label
+			Label programLabel = new Label
 			{
 				VerticalTextAlignment = TextAlignment.Center,
 				HorizontalTextAlignment = TextAlignment.Start,
@@ -41,7 +41,7 @@ namespace Myapp
 				FontAttributes = FontAttributes.Bold,
 				Text = "Program"
 			};
-			Label label4 = new Label
+			Label showLabel = new Label
 			{
 				VerticalTextAlignment = TextAlignment.Center,
 				HorizontalTextAlignment = TextAlignment.Center,
@@ -50,7 +50,7 @@ namespace Myapp
 				FontAttributes = FontAttributes.Bold,
 				Text = "Show"
 			};
-			var play = new Grid
+			var header = new Grid
 			{
 				Padding = new Thickness(5, 5, 5, 5),
 				BackgroundColor = Color.Black,
@@ -67,9 +67,9 @@ namespace Myapp
 							}
 			};
 
-			play.Children.Add(label3, 0, 0);
-			play.Children.Add(label4, 1, 0);
-			Layout1.Children.Add(play);
+			header.Children.Add(programLabel, 0, 0);
+			header.Children.Add(showLabel, 1, 0);
+			Layout1.Children.Add(header);
 
 			if (Helpers.Settings.BuyApp.Contains("Buy"))
 			{
@@ -115,15 +115,15 @@ namespace Myapp
 			// Clearing ShowMe before the alert suppresses the leaving ad even if the user answers
 			// No.
 			Helpers.Settings.ShowMe = false;
-			var tanya = (Store)e.SelectedItem;
+			var store = (Store)e.SelectedItem;
 			List1.SelectedItem = null;
 
-			var takealarm = await DisplayAlert("Set Alarm?", "Tambahkan alarm jadwal " + tanya.gadget + "?", "Yes", "No");
+			var takealarm = await DisplayAlert("Set Alarm?", "Tambahkan alarm jadwal " + store.gadget + "?", "Yes", "No");
 			if (takealarm)
 			{
 				// image2 must hold an integer string; int.Parse throws on anything else, including
 				// null, and nothing catches it in this async void handler.
-				DependencyService.Get<IMyalarm>().SaveAlarm(tanya.gadget,int.Parse(tanya.image2));
+				DependencyService.Get<IMyalarm>().SaveAlarm(store.gadget,int.Parse(store.image2));
 			}
 		}
 
@@ -137,8 +137,8 @@ namespace Myapp
 			try
 			{
 				// Filters only the last fetched results locally; before the first fetch completes
-				// dummy is null and the exception is swallowed.
-				List1.ItemsSource = dummy.Where(t => t.gadget.ToLower().Contains(Search1.Text.ToLower())).ToList();
+				// items is null and the exception is swallowed.
+				List1.ItemsSource = items.Where(t => t.gadget.ToLower().Contains(Search1.Text.ToLower())).ToList();
 			}
 			catch (Exception)
 			{
@@ -148,11 +148,11 @@ namespace Myapp
 
 		async void GetStore(string search)
 		{
-			var weatherWebSvc = new StoreWebservice();
+			var webService = new StoreWebservice();
 			Indi2.IsRunning = true;
 			Indi2.IsVisible = true;
 			// The search text is URL encoded, so spaces or '&' stay part of it.
-			var resulte = await weatherWebSvc.GetStoreJsonAsync("store3.php?search=" + System.Net.WebUtility.UrlEncode(search));
+			var results = await webService.GetStoreJsonAsync("store3.php?search=" + System.Net.WebUtility.UrlEncode(search));
 
 			// Any failure in the result handling, including a null result, is swallowed, but the
 			// indicator is still hidden after the try.
@@ -160,9 +160,9 @@ namespace Myapp
 			{
 				try
 				{
-					dummy = resulte;
-					List1.ItemsSource = dummy;
-					if (resulte.Count() < 1)
+					items = results;
+					List1.ItemsSource = items;
+					if (results.Count() < 1)
 					{
 						DisplayAlert("Data Kosong", "Data tidak ditemukan silahkan mencoba yg lain", "OK");
 					}

@@ -10,7 +10,7 @@ namespace Myapp
 	public partial class ListStore : ContentPage
 	{
 		
-		IEnumerable<Store> dummy;
+		IEnumerable<Store> items;
 		Brand myItem;
 		
 		public ListStore ()
@@ -39,7 +39,7 @@ namespace Myapp
 			Label2.FontAttributes =FontAttributes.Bold;
 			
 			
-				Label label11 = new Label {
+				Label stationLabel = new Label {
 				VerticalTextAlignment = TextAlignment.Center,
 				HorizontalTextAlignment = TextAlignment.Start,
 				TextColor = Color.White,
@@ -48,7 +48,7 @@ namespace Myapp
 				Text="Stasiun"
 				};
 				
-				Label label22 = new Label {
+				Label departLabel = new Label {
 					VerticalTextAlignment =  TextAlignment.Center,
 					HorizontalTextAlignment = TextAlignment.Center,
 					TextColor = Color.White,
@@ -57,7 +57,7 @@ namespace Myapp
 					Text="Brkt"
 				};
 			
-				Label label33 = new Label {
+				Label arriveLabel = new Label {
 					VerticalTextAlignment =  TextAlignment.Center,
 					HorizontalTextAlignment = TextAlignment.Center,
 					TextColor = Color.White,
@@ -66,7 +66,7 @@ namespace Myapp
 					Text="Datang"
 				};
 			
-				var si1    = new Grid{
+				var header = new Grid{
 					Padding = new Thickness(5,5,5,5),
 					BackgroundColor = Color.Black,
 					VerticalOptions = LayoutOptions.FillAndExpand,
@@ -84,14 +84,14 @@ namespace Myapp
 					},
 					Children =
 					{
-						{label11,0,0},
-						{label33,1,0},
-						{label22,2,0}
+						{stationLabel,0,0},
+						{arriveLabel,1,0},
+						{departLabel,2,0}
 					}
 					
 				};
 
-            Layout1.Children.Add (si1);
+            Layout1.Children.Add (header);
 			
 			
 			if(Settings.BuyApp.Contains("Buy")){}else{
@@ -132,12 +132,12 @@ namespace Myapp
 					Indi2.IsRunning =true;
 					Indi2.IsVisible =true;
 					StoreWebservice storeWebservice = new StoreWebservice();
-					Store[] myTableStore1 = await storeWebservice.GetStoreJsonAsync("storeq1.php?image1="+myItem.image1);
+					Store[] stores = await storeWebservice.GetStoreJsonAsync("storeq1.php?image1="+myItem.image1);
 					Device.BeginInvokeOnMainThread(()=>{
 				try{
-					dummy = myTableStore1;
-					List1.ItemsSource = dummy;
-					if(myTableStore1.Count() < 1){
+					items = stores;
+					List1.ItemsSource = items;
+					if(stores.Count() < 1){
 						var a = DisplayAlert("Data Kosong","Data tidak ditemukan silahkan mencoba yg lain","OK"); }
 					
 					}catch(Exception ex){}

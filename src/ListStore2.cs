@@ -61,11 +61,11 @@ namespace Myapp
 			var webService = new StoreWebservice();
 			Indi2.IsRunning = true;
 			Indi2.IsVisible = true;
-			var peoples = await webService.GetStoreJsonAsync ("storeq2.php?category="+myItem);
+			var stores = await webService.GetStoreJsonAsync ("storeq2.php?category="+myItem);
 
 			Device.BeginInvokeOnMainThread(() => {
-				List1.ItemsSource = peoples;
-				if (peoples.Count()<1){
+				List1.ItemsSource = stores;
+				if (stores.Count()<1){
 					DisplayAlert("Data Kosong","Data tidak ditemukan silahkan mencoba yg lain","OK");
 				}
 				Indi2.IsRunning = false;

@@ -11,7 +11,7 @@ namespace Myapp
 {
 	public partial class ListStore3 : ContentPage
 	{
-		IEnumerable<Store> dummy;
+		IEnumerable<Store> items;
 		Store myItem;
 		/// <summary>
 		/// Timetable page for one Store: a header label pair, a fixed column-title grid, and a list
@@ -45,7 +45,7 @@ namespace Myapp
 			Label2.FontSize = Device.OnPlatform<int> (App.FPico, App.FPico, App.FNano);
 			Label2.FontAttributes = FontAttributes.Bold;
 
-			Label labelcustome1 = new Label
+			Label stationLabel = new Label
 			{
 				VerticalTextAlignment = TextAlignment.Center,
 				HorizontalTextAlignment = TextAlignment.Start,
@@ -56,7 +56,7 @@ namespace Myapp
 
 			};
 
-			Label labelcustome2 = new Label
+			Label departLabel = new Label
 			{
 				VerticalTextAlignment = TextAlignment.Center,
 				HorizontalTextAlignment = TextAlignment.Center,
@@ -68,7 +68,7 @@ namespace Myapp
 			};
 
 
-			Label labelcustome3 = new Label
+			Label arriveLabel = new Label
 			{
 				VerticalTextAlignment = TextAlignment.Center,
 				HorizontalTextAlignment = TextAlignment.Center,
@@ -79,7 +79,7 @@ namespace Myapp
 
 			};
 
-			var Grid = new Grid {
+			var header = new Grid {
 				Padding = new Thickness (5, 5, 5, 5),
 				BackgroundColor=Color.Black,
 				VerticalOptions= LayoutOptions.FillAndExpand,
@@ -95,12 +95,12 @@ namespace Myapp
 				}
 			};
 			// Add elements to specific rows and columns
-			Grid.Children.Add (labelcustome1,  0, 0);
+			header.Children.Add (stationLabel,  0, 0);
 			// The middle column titled "Datang" and the right one titled "Brkt" match StoreCell3,
 			// which puts image in the middle and store on the right.
-			Grid.Children.Add (labelcustome3,  1, 0);
-			Grid.Children.Add (labelcustome2,  2, 0);
-			Layout1.Children.Add (Grid);
+			header.Children.Add (arriveLabel,  1, 0);
+			header.Children.Add (departLabel,  2, 0);
+			Layout1.Children.Add (header);
 			// Buyers skip ads. For others the counter is tested before it is incremented, so the
 			// interstitial shows on counts 0, 8, 16 and so on, once every eight page
 			// constructions.
@@ -155,17 +155,17 @@ namespace Myapp
 			Indi2.IsRunning = true;
 			Indi2.IsVisible = true;
 			// image1 is appended to the query string as it stands.
-			var peoples = await webService.GetStoreJsonAsync ("storeq1.php?image1="+myItem.image1);
+			var stores = await webService.GetStoreJsonAsync ("storeq1.php?image1="+myItem.image1);
 
 			// UI updates run on the main thread. The indicator is hidden after the try, so it
 			// turns off even when binding or counting fails.
 			Device.BeginInvokeOnMainThread(() => {
 				try{
-					dummy = peoples;
-					List1.ItemsSource = dummy;
+					items = stores;
+					List1.ItemsSource = items;
 					// An empty result still binds an empty list, then shows a notice that the
 					// alert does not wait for.
-					if (Enumerable.Count(peoples)<1){
+					if (Enumerable.Count(stores)<1){
 						Task alert = DisplayAlert("Data Kosong","Data tidak ditemukan silahkan mencoba yg lain","OK");
 					}
 				}catch(Exception){

@@ -9,7 +9,7 @@ namespace Myapp
 {
     public partial class ListStore4 : ContentPage
     {
-        IEnumerable<Store> dummy;
+        IEnumerable<Store> items;
         private Store myItem;
 
         public ListStore4()
@@ -111,7 +111,7 @@ namespace Myapp
             try
             {
                 List1.ItemsSource =
-                    dummy.Where(t => t.brand.ToLower().Contains(Search1.Text.ToLower())).ToList();
+                    items.Where(t => t.brand.ToLower().Contains(Search1.Text.ToLower())).ToList();
 
             }
             catch (Exception){ }
@@ -135,9 +135,9 @@ namespace Myapp
                try
                 {
                     // Kept as the base list that the search filter narrows.
-                    dummy = myList;
+                    items = myList;
 
-                    List1.ItemsSource = dummy;
+                    List1.ItemsSource = items;
 
 
                     // A null result throws here and is swallowed; the indicator is still hidden

@@ -175,11 +175,11 @@ namespace Myapp
             Helpers.Settings.ShowMe = false;
             // The category string is passed as the new page's BindingContext, so ListStore2
             // receives a plain string, not a model object.
-            var eight_SecondPage = new ListStore2();
-            eight_SecondPage.BindingContext = search;
+            var page = new ListStore2();
+            page.BindingContext = search;
             // PushAsync is not awaited. A second tap before the push finishes can push a second
             // list page.
-            Navigation.PushAsync(eight_SecondPage);
+            Navigation.PushAsync(page);
         }
 
         /// <summary>

@@ -193,12 +193,12 @@ namespace Myapp
 			// disappear and OnDisappearing would otherwise show the exit ad. OnAppearing sets it
 			// back when the user returns.
 			Myapp.Helpers.Settings.ShowMe = false;
-			ListStore2 ListMov = new ListStore2();
+			ListStore2 page = new ListStore2();
 			// The category key is passed as the binding context. It has to match what the listing
 			// page expects, and it is not always the button text: Button1 shows "All Channel" but
 			// sends "All".
-			ListMov.BindingContext=search;
-			Navigation.PushAsync(ListMov);
+			page.BindingContext=search;
+			Navigation.PushAsync(page);
 		}
 		
 		void Button1_Click (object sender, EventArgs e)

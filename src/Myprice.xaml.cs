@@ -101,8 +101,8 @@ namespace Myapp
 			Helpers.Settings.ShowMe = false;
 
 			// The page opened is ListPrice, which receives the range through its BindingContext.
-			var brand = new Store(min, max);
-			var itemDetailPage = new ListPrice() { BindingContext = brand };
+			var range = new Store(min, max);
+			var itemDetailPage = new ListPrice() { BindingContext = range };
 			Navigation.PushAsync(itemDetailPage);
 
 		}

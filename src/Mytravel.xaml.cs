@@ -176,7 +176,7 @@ namespace Myapp
 
     public partial class ListBrand2
     {
-        IEnumerable<Brand> dummy;
+        IEnumerable<Brand> items;
         Brand myItem;
         public ListBrand2()
         {
@@ -216,22 +216,22 @@ namespace Myapp
         }
 		/// <summary>
 		/// The station list is loaded once, each time a Brand is bound. The page must receive its
-		/// Brand before it first appears, or dummy is still null in OnAppearing.
+		/// Brand before it first appears, or items is still null in OnAppearing.
 		/// </summary>
 		protected override void OnBindingContextChanged()
 		{
 			myItem = (Brand)BindingContext;
-            dummy = App.BrandDatabase.GetItemsBrand(myItem.brand);
+            items = App.BrandDatabase.GetItemsBrand(myItem.brand);
 		}
 		
         protected override void OnAppearing()
         {
             base.OnAppearing();
             Helpers.Settings.ShowMe = true;
-            List1.ItemsSource = dummy;
+            List1.ItemsSource = items;
             // An empty result still shows the empty list and then tells the user that nothing was
             // found.
-            if (dummy.Count() < 1)
+            if (items.Count() < 1)
             {
                 DisplayAlert("Data Kosong", "Data tidak ditemukan silahkan mencoba yg lain", "OK");
             }
@@ -267,7 +267,7 @@ namespace Myapp
                 // Matching ignores case and looks for the text anywhere in the brand. Any
                 // exception is swallowed, so a null Search1.Text or brand leaves the list as it
                 // was.
-                List1.ItemsSource = dummy.Where(t => t.brand.ToLower().Contains(Search1.Text.ToLower())).ToList();
+                List1.ItemsSource = items.Where(t => t.brand.ToLower().Contains(Search1.Text.ToLower())).ToList();
             }
             catch (Exception) { 
             }
@@ -295,7 +295,7 @@ namespace Myapp
             };
             lbl_Desc.SetBinding(Label.TextProperty, "custom1");
 
-            Label lbl_Surat = new Label
+            Label lbl_Depart = new Label
             {
                 VerticalTextAlignment = TextAlignment.Center,
                 HorizontalTextAlignment = TextAlignment.Start,
@@ -303,8 +303,8 @@ namespace Myapp
                 FontSize = Device.OnPlatform(App.FPico, App.FPico, App.FNano),
                 FontAttributes = FontAttributes.Bold,
             };
-            lbl_Surat.SetBinding(Label.TextProperty, "image2");
-            Label lbl_Jarak = new Label
+            lbl_Depart.SetBinding(Label.TextProperty, "image2");
+            Label lbl_Arrive = new Label
             {
                 VerticalTextAlignment = TextAlignment.Center,
                 HorizontalTextAlignment = TextAlignment.Start,
@@ -312,8 +312,8 @@ namespace Myapp
                 FontSize = Device.OnPlatform(App.FPico, App.FPico, App.FNano),
                 FontAttributes = FontAttributes.Bold,
             };
-            lbl_Jarak.SetBinding(Label.TextProperty, "image3");
-            Label lbl_Tarikh = new Label
+            lbl_Arrive.SetBinding(Label.TextProperty, "image3");
+            Label lbl_DepartTime = new Label
             {
                 VerticalTextAlignment = TextAlignment.Center,
                 HorizontalTextAlignment = TextAlignment.Start,
@@ -321,9 +321,9 @@ namespace Myapp
                 FontSize = Device.OnPlatform(App.FPico, App.FPico, App.FNano),
                 FontAttributes = FontAttributes.Bold
             };
-            lbl_Tarikh.SetBinding(Label.TextProperty, "image4");
+            lbl_DepartTime.SetBinding(Label.TextProperty, "image4");
 
-            Label lbl_Masa = new Label
+            Label lbl_ArriveTime = new Label
             {
                 VerticalTextAlignment = TextAlignment.Center,
                 HorizontalTextAlignment = TextAlignment.Start,
@@ -331,27 +331,27 @@ namespace Myapp
                 FontSize = Device.OnPlatform(App.FPico,App.FPico,App.FNano),
                 FontAttributes = FontAttributes.Bold
             };
-            lbl_Masa.SetBinding(Label.TextProperty, "image5");
+            lbl_ArriveTime.SetBinding(Label.TextProperty, "image5");
 
             // Each row of the cell pairs a white label with a green label side by side, bound to
             // image2/image4 and to image3/image5.
-            Layout<View> layout_Direction = new StackLayout
+            Layout<View> layout_Depart = new StackLayout
             {
                 Padding = new Thickness(0, 0, 0, 0),
-                Children = { lbl_Surat, lbl_Tarikh },
+                Children = { lbl_Depart, lbl_DepartTime },
                 Orientation = StackOrientation.Horizontal
             };
-            Layout<View> layout_Time = new StackLayout
+            Layout<View> layout_Arrive = new StackLayout
             {
                 Padding = new Thickness(0, 0, 0, 0),
-                Children = { lbl_Jarak, lbl_Masa },
+                Children = { lbl_Arrive, lbl_ArriveTime },
                 Orientation = StackOrientation.Horizontal
             };
             Layout<View> layout_Cell = new StackLayout
             {
 
                 Padding = new Thickness(5, 5, 5, 5),
-                Children = { lbl_Desc, layout_Direction, layout_Time }
+                Children = { lbl_Desc, layout_Depart, layout_Arrive }
             };
             this.View = layout_Cell;
         }

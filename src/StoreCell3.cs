@@ -11,7 +11,7 @@ namespace Myapp
 	{
 		public StoreCell3()
 		{
-			Label labelbrand = new Label
+			Label stationLabel = new Label
 			{
 				VerticalTextAlignment = TextAlignment.Center,
 				HorizontalTextAlignment = TextAlignment.Start,
@@ -19,8 +19,8 @@ namespace Myapp
 				FontSize = Device.OnPlatform<int> (App.FPico, App.FPico, App.FNano),
 				FontAttributes = FontAttributes.Bold
 			};
-			labelbrand.SetBinding(Label.TextProperty, new Binding("gadget"));
-			Label labelcustome2 = new Label
+			stationLabel.SetBinding(Label.TextProperty, new Binding("gadget"));
+			Label departLabel = new Label
 			{
 				VerticalTextAlignment = TextAlignment.Center,
 				HorizontalTextAlignment = TextAlignment.Center,
@@ -28,8 +28,8 @@ namespace Myapp
 				FontSize = Device.OnPlatform<int> (App.FPico, App.FPico, App.FNano),
                
 			};
-			labelcustome2.SetBinding(Label.TextProperty, new Binding("store"));
-			Label labelcustome3 = new Label
+			departLabel.SetBinding(Label.TextProperty, new Binding("store"));
+			Label arriveLabel = new Label
 			{
 				VerticalTextAlignment = TextAlignment.Center,
 				HorizontalTextAlignment = TextAlignment.Center,
@@ -37,9 +37,9 @@ namespace Myapp
 				FontSize = Device.OnPlatform<int> (App.FPico, App.FPico, App.FNano),
              
 			};
-			labelcustome3.SetBinding(Label.TextProperty, new Binding("image"));
+			arriveLabel.SetBinding(Label.TextProperty, new Binding("image"));
 
-			var Grid = new Grid {
+			var grid = new Grid {
 				Padding = new Thickness (5, 5 * Device.OnPlatform<int> (0, 0, 1), 5, 5 * Device.OnPlatform<int> (0, 0, 1)),
 				RowSpacing= 0,
 				BackgroundColor=Color.Transparent,
@@ -57,11 +57,11 @@ namespace Myapp
 				}
 			};
 			// Add elements to specific rows and columns
-			Grid.Children.Add (labelbrand,  0, 0);
-			Grid.Children.Add (labelcustome3,  1, 0);
-			Grid.Children.Add (labelcustome2,  2, 0);
+			grid.Children.Add (stationLabel,  0, 0);
+			grid.Children.Add (arriveLabel,  1, 0);
+			grid.Children.Add (departLabel,  2, 0);
 
-			View = Grid;
+			View = grid;
 		}
 
 
@@ -76,14 +76,14 @@ namespace Myapp
 				// A context that is not a Store or a null gadget throws here and is ignored,
 				// leaving the height as it was.
 				try{
-					var brand = ((Store)BindingContext);
-					if (brand.gadget.Length > PMultiChange(120)) {
+					var store = (Store)BindingContext;
+					if (store.gadget.Length > PMultiChange(120)) {
 						this.Height += PMultiChange(75);
 					}else
-						if (brand.gadget.Length > PMultiChange(80)) {
+						if (store.gadget.Length > PMultiChange(80)) {
 						this.Height += PMultiChange(60);
 					}else
-							if (brand.gadget.Length > PMultiChange(40)) {
+							if (store.gadget.Length > PMultiChange(40)) {
 						this.Height += PMultiChange(45);
 					}else
 					{

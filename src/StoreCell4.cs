@@ -9,7 +9,7 @@ namespace Myapp
     {
         public StoreCell4()
         {
-            var Brand1 = new Label
+            var titleLabel = new Label
             {
                 VerticalTextAlignment = TextAlignment.Center,
                 HorizontalTextAlignment = TextAlignment.Start,
@@ -19,9 +19,9 @@ namespace Myapp
             };
             // Bound names are text paths; a renamed model property leaves the label blank without
             // an error.
-            Brand1.SetBinding(Label.TextProperty, "custom1");
+            titleLabel.SetBinding(Label.TextProperty, "custom1");
 
-            var Brand2 = new Label
+            var departLabel = new Label
             {
                 VerticalTextAlignment = TextAlignment.Center,
                 HorizontalTextAlignment = TextAlignment.Start,
@@ -29,8 +29,8 @@ namespace Myapp
                 FontSize = Device.OnPlatform(App.FPico,App.FPico,App.FNano),
                 FontAttributes = FontAttributes.Bold
             };
-            Brand2.SetBinding(Label.TextProperty, "image2");
-            var Brand3 = new Label
+            departLabel.SetBinding(Label.TextProperty, "image2");
+            var arriveLabel = new Label
             {
                 VerticalTextAlignment = TextAlignment.Center,
                 HorizontalTextAlignment = TextAlignment.Start,
@@ -38,8 +38,8 @@ namespace Myapp
                 FontSize = Device.OnPlatform(App.FPico,App.FPico,App.FNano),
                 FontAttributes = FontAttributes.Bold
             };
-            Brand3.SetBinding(Label.TextProperty, "image3");
-            var Category = new Label
+            arriveLabel.SetBinding(Label.TextProperty, "image3");
+            var departTimeLabel = new Label
             {
                 VerticalTextAlignment = TextAlignment.Center,
                 HorizontalTextAlignment = TextAlignment.Start,
@@ -47,9 +47,9 @@ namespace Myapp
                 FontSize = Device.OnPlatform(App.FPico,App.FPico,App.FNano),
                 FontAttributes = FontAttributes.Bold
             };
-            Category.SetBinding(Label.TextProperty, "image4");
+            departTimeLabel.SetBinding(Label.TextProperty, "image4");
 
-            var Category2 = new Label
+            var arriveTimeLabel = new Label
             {
                 VerticalTextAlignment = TextAlignment.Center,
                 HorizontalTextAlignment = TextAlignment.Start,
@@ -57,12 +57,12 @@ namespace Myapp
                 FontSize = Device.OnPlatform(App.FPico,App.FPico,App.FNano),
                 FontAttributes = FontAttributes.Bold
             };
-            Category2.SetBinding(Label.TextProperty, "image5");
+            arriveTimeLabel.SetBinding(Label.TextProperty, "image5");
 
     
             // Each row pairs a white label with a green one: image2 with image4, image3 with
             // image5.
-            var stack1 = new StackLayout
+            var departLayout = new StackLayout
             {
                 Padding = new Thickness(0, 0, 0, 0),
                 Orientation = StackOrientation.Horizontal,
@@ -70,14 +70,14 @@ namespace Myapp
                 Children =
                 {
                    
-                    Brand2,Category
+                    departLabel,departTimeLabel
                    
 
 
 
                 }
             };
-            var stack2 = new StackLayout
+            var arriveLayout = new StackLayout
             {
                 Padding = new Thickness(0, 0, 0, 0),
                 Orientation = StackOrientation.Horizontal,
@@ -85,25 +85,25 @@ namespace Myapp
                 Children =
                 {
                   
-                    Brand3,Category2
+                    arriveLabel,arriveTimeLabel
 
                 }
             };
-            var stripThis = new StackLayout
+            var cellLayout = new StackLayout
             {
                 Padding = new Thickness(5, 5, 5, 5),
 
                 Children =
                 {
-                    Brand1,
-                    stack1,stack2
+                    titleLabel,
+                    departLayout,arriveLayout
 
                 }
             };
 
         
 
-            View = stripThis;
+            View = cellLayout;
         }
 
         protected override void OnBindingContextChanged()
