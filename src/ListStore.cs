@@ -138,7 +138,7 @@ namespace Myapp
 					items = stores;
 					List1.ItemsSource = items;
 					if(stores.Count() < 1){
-						var a = DisplayAlert("Data Kosong","Data tidak ditemukan silahkan mencoba yg lain","OK"); }
+						DisplayAlert("Data Kosong","Data tidak ditemukan silahkan mencoba yg lain","OK"); }
 					
 					}catch(Exception ex){}
 				Indi2.IsRunning =false;

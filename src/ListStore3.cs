@@ -5,7 +5,6 @@ using System.Linq;
 using Xamarin.Forms.Xaml;
 using System.Collections;
 using Myapp.Helpers;
-using System.Threading.Tasks;
 
 namespace Myapp
 {
@@ -121,7 +120,7 @@ namespace Myapp
 		/// </summary>
 		protected override void OnBindingContextChanged()
 		{
-			myItem = ((Store)BindingContext);
+			myItem = (Store)BindingContext;
 			Label1.Text = myItem.brand;
 			Label2.Text = myItem.custom3;
 			GetStore ();
@@ -166,7 +165,7 @@ namespace Myapp
 					// An empty result still binds an empty list, then shows a notice that the
 					// alert does not wait for.
 					if (Enumerable.Count(stores)<1){
-						Task alert = DisplayAlert("Data Kosong","Data tidak ditemukan silahkan mencoba yg lain","OK");
+						DisplayAlert("Data Kosong","Data tidak ditemukan silahkan mencoba yg lain","OK");
 					}
 				}catch(Exception){
 				}

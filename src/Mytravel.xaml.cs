@@ -168,7 +168,7 @@ namespace Myapp
             storeItem2.image1 = gadgetLabel.Text;
             storeItem2.image2 = gadget2Label.Text;
             var page = new ListStore4();
-            page.BindingContext = (object)storeItem2;
+            page.BindingContext = storeItem2;
             // The push is not awaited, so a second quick tap can push a second ListStore4.
             Navigation.PushAsync(page);
 		}

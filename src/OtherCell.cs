@@ -62,7 +62,7 @@ namespace Myapp
             {
                 try
                 {
-                    Other other = ((Other)BindingContext);
+                    Other other = (Other)BindingContext;
                     if (other.gadget.Length > PMultiChange(90))
                     {
                         Height = PMultiChange(120);

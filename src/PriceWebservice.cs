@@ -17,14 +17,12 @@ public async Task<Store[]> GetStoreJsonAsync(int parent) {
 	
 	try{
 		HttpResponseMessage httpResponseMessage = await client.GetAsync("storeq3.php?gadgetid="+parent);
-		var responseBodyAsText = httpResponseMessage.Content.ReadAsStringAsync().Result;
+		string jsonString = httpResponseMessage.Content.ReadAsStringAsync().Result;
 		
-		string jsonString = responseBodyAsText;
+		var settings = new Newtonsoft.Json.JsonSerializerSettings();
+		settings.NullValueHandling = NullValueHandling.Ignore;
 		
-		var settingss1 = new Newtonsoft.Json.JsonSerializerSettings();
-		settingss1.NullValueHandling = NullValueHandling.Ignore;
-		
-		StoreObject myObject= JsonConvert.DeserializeObject<StoreObject>(jsonString,settingss1);
+		StoreObject myObject= JsonConvert.DeserializeObject<StoreObject>(jsonString,settings);
 		items = myObject.value.items;
 		
 	}catch(NullReferenceException ex){}

@@ -100,7 +100,7 @@ namespace Myapp
 				// Any failure, such as a context that is not a Brand or a null custom1 or custom4,
 				// is swallowed and the height is left unchanged.
 				try{
-					var brand = ((Brand)BindingContext);
+					var brand = (Brand)BindingContext;
 					// The first ladder sets a base height from custom1 length and the second adds
 					// to it from custom4 length. With PMulti at 1.5, a 50-character custom1 passes
 					// 45 and gets 90, and a 20-character custom4 adds 45, for 135.

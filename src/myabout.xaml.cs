@@ -96,8 +96,7 @@ namespace Myapp
 
             if (Device.OS == TargetPlatform.iOS)
             {
-                var action = ((ContentPage)this).DisplayActionSheet("Choose Transaction?", "Cancel", null, new string[]{ "Remove Ads", "Restore Purchases"});
-                String choose = await action;
+                String choose = await DisplayActionSheet("Choose Transaction?", "Cancel", null, new string[]{ "Remove Ads", "Restore Purchases"});
                 if (choose.Contains("Cancel"))
                 {
 
