@@ -36,7 +36,7 @@ namespace Myapp
 				// Interstitial fires when the counter is a multiple of 8, so on the first visit
 				// (counter 0), then the 9th, 17th and so on; the increment below must come after
 				// the check.
-				if (Helpers.Settings.ShowAds % 8 == 0)
+				if (Helpers.Settings.ShowAds % Myconstants.admobinter_mod == 0)
 				{
 					DependencyService.Get<IMyadmobinter>().Show();
 				}

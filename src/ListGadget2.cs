@@ -36,7 +36,7 @@ namespace Myapp
             {
                 // Shares the ShowAds counter with the store page, so every eighth page open on
                 // either page shows an ad.
-                if (Helpers.Settings.ShowAds % 8 == 0)
+                if (Helpers.Settings.ShowAds % Myconstants.admobinter_mod == 0)
                 {
                     DependencyService.Get<IMyadmobinter>().Show();
                 }

@@ -26,7 +26,7 @@ namespace Myapp
             }
             else
             {
-                if (Helpers.Settings.ShowAds % 8 == 0)
+                if (Helpers.Settings.ShowAds % Myconstants.admobinter_mod == 0)
                 {
                     DependencyService.Get<IMyadmobinter>().Show();
                 }

@@ -78,7 +78,7 @@ namespace Myapp
 			{
 				// Same every-8th-visit interstitial rule as the other pages, sharing one counter
 				// across all of them.
-				if (Helpers.Settings.ShowAds % 8 == 0)
+				if (Helpers.Settings.ShowAds % Myconstants.admobinter_mod == 0)
 				{
 					DependencyService.Get<IMyadmobinter>().Show();
 				}

@@ -29,7 +29,7 @@ namespace Myapp
 
 			if (Settings.BuyApp.Contains ("Buy")) {
 			}else{
-				if (Settings.ShowAds % 8 == 0) {
+				if (Settings.ShowAds % Myconstants.admobinter_mod == 0) {
 					DependencyService.Get<IMyadmobinter> ().Show ();
 				}
 				Settings.ShowAds++;

@@ -37,7 +37,7 @@ namespace Myapp
             else
             {
                 // An interstitial shows on every eighth page open: counts 0, 8, 16 and so on.
-                if (Helpers.Settings.ShowAds % 8 == 0)
+                if (Helpers.Settings.ShowAds % Myconstants.admobinter_mod == 0)
                 {
                     DependencyService.Get<IMyadmobinter>().Show();
                 }

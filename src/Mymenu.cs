@@ -131,7 +131,7 @@ namespace Myapp
                 // ShowAds is a persisted counter, so the ad fires on every eighth construction of
                 // this page across launches. For example, values 0, 8 and 16 show it and 1 to 7 do
                 // not.
-                if (Helpers.Settings.ShowAds % 8 == 0)
+                if (Helpers.Settings.ShowAds % Myconstants.admobinter_mod == 0)
                 {
                     DependencyService.Get<IMyadmobinter>().Show();
                 }

@@ -158,7 +158,7 @@ namespace Myapp
 				// The check runs before the increment, so a counter of 0 shows an ad on the first
 				// build of this page, then on counter values 8, 16 and so on: one ad in every
 				// eight constructions.
-				if (Myapp.Helpers.Settings.ShowAds % 8 == 0)
+				if (Myapp.Helpers.Settings.ShowAds % Myconstants.admobinter_mod == 0)
 				{
 					DependencyService.Get<IMyadmobinter>().Show();	
 				}

@@ -110,7 +110,7 @@ namespace Myapp
                 // Ads show on every eighth page built, counting from the stored ShowAds value:
                 // with ShowAds at 0, 8, 16 the interstitial shows, and the counter moves on after
                 // the check. Mytravel and ListBrand2 share this one counter.
-                if (Helpers.Settings.ShowAds % 8 == 0)
+                if (Helpers.Settings.ShowAds % Myconstants.admobinter_mod == 0)
                 {
                     DependencyService.Get<IMyadmobinter>().Show();
                 }
@@ -207,7 +207,7 @@ namespace Myapp
             }
             else
             {
-                if (Helpers.Settings.ShowAds % 8 == 0)
+                if (Helpers.Settings.ShowAds % Myconstants.admobinter_mod == 0)
                 {
                     DependencyService.Get<IMyadmobinter>().Show();
                 }
